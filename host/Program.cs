@@ -27,26 +27,23 @@ public static class Host
 
     public static void Register()
     {
-        SceneManager.Layouts["MainMenu"] = () =>
+        Layout("MainMenu", () =>
         {
-            Open("MainMenu");
             Add<GameInformation>();
             var menu = Add<SceneManagement>();
             Button(menu.NewGame);
             Button(menu.LoadGame);
             Button(menu.QuitGame);
             (menu.PopUp, menu.PopUpMessage) = PopUp(menu.PUHide);
-        };
-        SceneManager.Layouts["NewGameScreen"] = () =>
+        });
+        Layout("NewGameScreen", () =>
         {
-            Open("NewGameScreen");
             var start = Add<Start>();
             nameField = start.PName = Add<InputField>();
             Button(start.StartGame);
-        };
-        SceneManager.Layouts["Town"] = () =>
+        });
+        Layout("Town", () =>
         {
-            Open("Town");
             var town = Add<TownScript>();
             texts.Add((town.UNameText = Add<Text>(), () => true));
             texts.Add((town.FMoneyText = Add<Text>(), () => true));
@@ -54,7 +51,7 @@ public static class Host
             Button(town.BuySomething);
             Button(town.SaveAndQuit);
             (town.PopUp, town.PopUpMessage) = PopUp(town.PUHide);
-        };
+        });
     }
 
     public static string Show()
@@ -75,13 +72,15 @@ public static class Host
         else Console.WriteLine($"No button {line} here.");
     }
 
-    static void Open(string scene)
+    // Registers a scene under its name; loading it first clears what the host knew of the scene before.
+    static void Layout(string scene, Action layout) => SceneManager.Layouts[scene] = () =>
     {
         Scene = scene;
         nameField = null;
         buttons.Clear();
         texts.Clear();
-    }
+        layout();
+    };
 
     static T Add<T>() where T : MonoBehaviour, new() => new GameObject().AddComponent<T>();
 
