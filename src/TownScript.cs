@@ -6,7 +6,7 @@ public class TownScript : MonoBehaviour
 {
     public Text UNameText;
     public Text FMoneyText;
-    private int temp;
+    private int tier;
     private int value;
     public GameObject PopUp;
     public Text PopUpMessage;
@@ -45,9 +45,9 @@ public class TownScript : MonoBehaviour
         Debug.Log("Hiding message after user input.");
     }
     public void WinAFight()
-    {   temp = Random.Range(1,4);
+    {   tier = Random.Range(1,4);
         
-        switch (temp){
+        switch (tier){
             case 1:
                 // Rewards are 1 to 99, 101 to 499 or 501 to 999 coins. 100 and 500 are never
                 // rolled.
@@ -72,9 +72,9 @@ public class TownScript : MonoBehaviour
     }
 
     public void BuySomething()
-    {   temp = Random.Range(1,4);
+    {   tier = Random.Range(1,4);
         
-        switch (temp){
+        switch (tier){
             case 1:
                 value = Random.Range(1,100);
                 // Coins are only spent when value is no greater than FMoney, so a purchase never
